@@ -1,0 +1,9 @@
+/// <summary>
+/// Video zone kinds.
+/// </summary>
+public enum ADCVideoZoneType
+{
+    None,
+    Interstitial,
+    V4VC
+}
