@@ -11,8 +11,8 @@ public class ButtonControl : Control
 
 	protected override void Start()
 	{
-		// Fixed 200x200 rect at the top-left in GUI space. base.Start is not called, so AddControl
-		// is not run here.
+		base.Start();
+		// Fixed 200x200 rect at the top-left in GUI space.
 		ControlRect = new UnityEngine.Rect(0, 0, 200, 200);
 	}
 

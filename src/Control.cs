@@ -108,6 +108,7 @@ public class Control : MonoBehaviour
 	protected virtual void Update()
 	{
 		UpdateTouches();
+		UpdateMouse();
 	}
 	
 	void UpdateMouse()
