@@ -13,10 +13,10 @@ public static class Program
         // The device's prefs from an earlier session: a score to spend and one star on level 1.
         PlayerPrefs.SetInt("pscore", 250);
         PlayerPrefs.SetInt("lvl1", 1);
-        Frame();
+        Engine.Frame();
         Say("scene " + Application.loadedLevel + ": main menu; Play");
         Find<gMenu>("Camera").LoadLevels();
-        Frame();
+        Engine.Frame();
 
         gLevels levels = Find<gLevels>("Camera");
         Say("scene " + Application.loadedLevel + ": levels menu; stars of levels 1 to 10: " + Stars(levels));
@@ -28,7 +28,7 @@ public static class Program
         store.Hide();
         levels.LoadGame(1);
         Say("chose level 1, saved current level " + PlayerPrefs.GetInt("pclevel"));
-        Frame();
+        Engine.Frame();
 
         gGame game = Find<gGame>("Camera");
         Transform car = GameObject.Find("Car").transform;
@@ -42,7 +42,7 @@ public static class Program
         {
             Input.touches = new[] { new Touch { fingerId = 1, phase = phase, position = at } };
             phase = TouchPhase.Stationary;
-            Frame();
+            Engine.Frame();
             gCoin coin = GameObject.Find("Coin")?.GetComponent<gCoin>();
             if (coin != null && car.position.z >= coin.transform.position.z)
             {
@@ -56,25 +56,20 @@ public static class Program
                     + ", marker x " + GameObject.Find("Marker").GetComponent<RectTransform>().anchoredPosition3D.x.ToString("0.0"));
         }
         Input.touches = new[] { new Touch { fingerId = 1, phase = TouchPhase.Ended, position = at } };
-        Frame();
+        Engine.Frame();
         Input.touches = new Touch[0];
         string[] screens = { "ScreenGame", "ScreenPause", "ScreenWin", "ScreenLose" };
         Say("showing " + string.Join(", ", screens.Where(s => GameObject.Find(s) != null)) + "; time scale " + Time.timeScale
             + "; saved pclevel " + PlayerPrefs.GetInt("pclevel") + ", pelevel " + PlayerPrefs.GetInt("pelevel") + ", pscore " + PlayerPrefs.GetInt("pscore"));
 
         game.LoadLevelsMenu();
-        Frame();
+        Engine.Frame();
         Say("scene " + Application.loadedLevel + ": levels menu; stars: " + Stars(Find<gLevels>("Camera")) + "; Back");
         Find<gLevels>("Camera").LoadMenu();
-        Frame();
+        Engine.Frame();
         Say("scene " + Application.loadedLevel + ": main menu; Quit");
         Find<gMenu>("Camera").AppQuit();
         Say("quit: " + Engine.quit);
-    }
-
-    static void Frame()
-    {
-        Engine.Frame();
     }
 
     static T Find<T>(string name)
