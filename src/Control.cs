@@ -85,10 +85,9 @@ public class Control : MonoBehaviour
 	List<int> fingers;
 	
 	/// <summary>
-	/// Read once at construction, so later screen size changes are not reflected in the y flips
-	/// below.
+	/// Read at each use, so the y flips below follow the screen's current size.
 	/// </summary>
-	int screenHeight = Screen.height;
+	int screenHeight { get { return Screen.height; } }
 	
 	protected virtual void Awake()
 	{	

@@ -10,13 +10,12 @@ public class TouchController : MonoBehaviour {
 	public static TouchController Instance;
 
 	private List<Control> controls;
-	private int screenHeight;
+	private int screenHeight { get { return Screen.height; } }
 
 	void Awake() {
 	
 		// Last one awakened wins; other scripts reach the router through this static.
 		Instance = this;
-		screenHeight = Screen.height;
 		controls = new List<Control> ();
 
 	}
@@ -45,6 +44,9 @@ public class TouchController : MonoBehaviour {
 
 	public void AddControl(Control control) {
 
+		// A control is registered once, though the pedals call this every frame.
+		if (controls.Contains (control))
+			return;
 		controls.Add (control);
 		// Keeps controls in comparer order so that, where rectangles overlap, the earlier one in
 		// that order takes the touch.

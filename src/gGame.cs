@@ -16,7 +16,8 @@ public class gGame : MonoBehaviour {
     private int p_Money;
     private int p_Time;
     private int p_TimeNeed;
-    private int p_levelStars;
+    // The stars this run earns; no rule lowers them, so a win earns all three.
+    private int p_levelStars = 3;
     private int p_maxLevel = 6;
     public Text txtScore;
     public bool m_moveUp = true;
@@ -224,7 +225,7 @@ public class gGame : MonoBehaviour {
                 p_endedLevel = p_currentLevel;
             }
             Debug.Log (p_currentLevel);
-            // The stars are written only if a record for this level already exists and is lower.
+            // The stars are written if this level has no record yet or a lower one.
             SetLevelStar(p_levelStars);
             SavePlayerData();
             screenWin.SetActive(true);
@@ -277,9 +278,9 @@ public class gGame : MonoBehaviour {
         string lpp = "lvl" + p_currentLevel.ToString ();
         if (PlayerPrefs.HasKey (lpp)) {
             result = PlayerPrefs.GetInt (lpp);
-            if (result < stars) {
-                PlayerPrefs.SetInt (lpp, stars);
-            }
+        }
+        if (result < stars) {
+            PlayerPrefs.SetInt (lpp, stars);
         }
     }
 

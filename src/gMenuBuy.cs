@@ -39,6 +39,10 @@ public class gMenuBuy : MonoBehaviour {
         PlayerPrefs.SetInt("up3", 1);
         PlayerPrefs.SetInt("up4", 1);
         PlayerPrefs.Save();
+        // The store's own copies are reset too, or the next Buy would write them back.
+        c1 = c2 = c3 = c4 = 1;
+        p_score = 0;
+        Redraw();
     }
 
     public void Redraw()

@@ -198,6 +198,7 @@ public class GameTests : EngineTest
 		for (int i = 0; i < 7; i++)
 			Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("pelevel"));
+		Assert.Equal(3, PlayerPrefs.GetInt("lvl1"));
 		Assert.True(Shows("ScreenWin"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, game.GetComponent<AudioSource>().volume);
