@@ -266,21 +266,21 @@ public class gGame : MonoBehaviour {
 
     int GetLevelStar(){
         int result = 0;
-        string lpp = "lvl" + p_currentLevel.ToString ();
-        if (PlayerPrefs.HasKey (lpp)) {
-            result = PlayerPrefs.GetInt (lpp);
+        string key = "lvl" + p_currentLevel.ToString ();
+        if (PlayerPrefs.HasKey (key)) {
+            result = PlayerPrefs.GetInt (key);
         }
         return result;
     }
 
     void SetLevelStar(int stars){
         int result = 0;
-        string lpp = "lvl" + p_currentLevel.ToString ();
-        if (PlayerPrefs.HasKey (lpp)) {
-            result = PlayerPrefs.GetInt (lpp);
+        string key = "lvl" + p_currentLevel.ToString ();
+        if (PlayerPrefs.HasKey (key)) {
+            result = PlayerPrefs.GetInt (key);
         }
         if (result < stars) {
-            PlayerPrefs.SetInt (lpp, stars);
+            PlayerPrefs.SetInt (key, stars);
         }
     }
 

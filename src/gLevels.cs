@@ -40,9 +40,9 @@ public class gLevels : MonoBehaviour {
             }
             else {
                 int result = 0;
-                string lpp = "lvl" + (i + 1).ToString ();
-                if (PlayerPrefs.HasKey (lpp)) {
-                    result = PlayerPrefs.GetInt (lpp);
+                string key = "lvl" + (i + 1).ToString ();
+                if (PlayerPrefs.HasKey (key)) {
+                    result = PlayerPrefs.GetInt (key);
                 }
                 // Only values 0 to 3 map to star sprites, and index 4 is the locked sprite.
                 if (result >= 0 && result < 4) {

@@ -52,10 +52,10 @@ public class gMenuBuy : MonoBehaviour {
             // At level 10 or above no price is read, so UP needs at least 9 entries.
             if (c1 < 10)
             {
-                int csk = UP[c1 - 1];
-                inf1.text = "LEVEL " + c1.ToString() + "/10" + "\nCOST " + csk.ToString();
+                int cost = UP[c1 - 1];
+                inf1.text = "LEVEL " + c1.ToString() + "/10" + "\nCOST " + cost.ToString();
                 // The button is greyed out when the player cannot afford it.
-                if (csk > p_score)
+                if (cost > p_score)
                 {
                     btn[0].color = new Color(0.3f, 0.3f, 0.3f, 1f);
                 }
@@ -73,9 +73,9 @@ public class gMenuBuy : MonoBehaviour {
         {
             if (c2 < 10)
             {
-                int csk = UP[c2 - 1];
-                inf2.text = "LEVEL " + c2.ToString() + "/10" + "\nCOST " + csk.ToString();
-                if (csk > p_score)
+                int cost = UP[c2 - 1];
+                inf2.text = "LEVEL " + c2.ToString() + "/10" + "\nCOST " + cost.ToString();
+                if (cost > p_score)
                 {
                     btn[1].color = new Color(0.3f, 0.3f, 0.3f, 1f);
                 }
@@ -93,9 +93,9 @@ public class gMenuBuy : MonoBehaviour {
         {
             if (c3 < 10)
             {
-                int csk = UP[c3 - 1];
-                inf3.text = "LEVEL " + c3.ToString() + "/10" + "\nCOST " + csk.ToString();
-                if (csk > p_score)
+                int cost = UP[c3 - 1];
+                inf3.text = "LEVEL " + c3.ToString() + "/10" + "\nCOST " + cost.ToString();
+                if (cost > p_score)
                 {
                     btn[2].color = new Color(0.3f, 0.3f, 0.3f, 1f);
                 }
@@ -113,9 +113,9 @@ public class gMenuBuy : MonoBehaviour {
         {
             if (c4 < 10)
             {
-                int csk = UP[c4 - 1];
-                inf4.text = "LEVEL " + c4.ToString() + "/10" + "\nCOST " + csk.ToString();
-                if (csk > p_score)
+                int cost = UP[c4 - 1];
+                inf4.text = "LEVEL " + c4.ToString() + "/10" + "\nCOST " + cost.ToString();
+                if (cost > p_score)
                 {
                     btn[3].color = new Color(0.3f, 0.3f, 0.3f, 1f);
                 }
