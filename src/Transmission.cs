@@ -22,7 +22,7 @@ public class Transmission : Control {
     public float BottomPadding;
 
 	public ButtonState buttonState;
-    private int tmp;
+    private int releasedFrames;
     private bool HovOff;
 
     protected override void Start() {
@@ -39,7 +39,7 @@ public class Transmission : Control {
 
 		ControlRect = new Rect (x, y, w, h);
         moveUp = true;
-        tmp = 0;
+        releasedFrames = 0;
 	}
 
 	protected override void Update () {
@@ -74,17 +74,17 @@ public class Transmission : Control {
                     break;
             }
 
-            // tmp counts frames while the button is not held; a hold flips moveUp only after more
-            // than 5 such frames, so one long press toggles once rather than every frame.
+            // releasedFrames counts frames while the button is not held; a hold flips moveUp only
+            // after more than 5 such frames, so one long press toggles once rather than every frame.
             if (buttonState == ButtonState.Stay)
             {
-                if (tmp > 5)
+                if (releasedFrames > 5)
                 {
-                    tmp = 0;
+                    releasedFrames = 0;
                     moveUp = !moveUp;
                 }
             } else {
-                tmp ++;
+                releasedFrames ++;
             }
         }
 	}

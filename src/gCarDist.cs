@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class gCarDist : MonoBehaviour {
 
-    private int tt;
+    private int frame;
     private float dist;
     private float imgX = 20;
 
@@ -24,10 +24,10 @@ public class gCarDist : MonoBehaviour {
         start = GameObject.Find("p_start").transform;
         end = GameObject.Find("p_end").transform;
 
-        float v1 = start.position.z;
-        float v2 = end.position.z;
+        float startZ = start.position.z;
+        float endZ = end.position.z;
 
-        dist = v2 - v1;
+        dist = endZ - startZ;
         on = true;
     }
 
@@ -35,19 +35,19 @@ public class gCarDist : MonoBehaviour {
     {
         if (on)
         {
-            tt++;
+            frame++;
             // Runs only every 7th frame to cut down on work.
-            if (tt % 7 == 0)
+            if (frame % 7 == 0)
             {
-                float v1 = start.position.z;
-                float v2 = car.position.z;
+                float startZ = start.position.z;
+                float carZ = car.position.z;
 
                 // Maps progress 0..1 onto 20..780 px, so halfway is 400.
-                imgX = (((v2 - v1) / dist) * 760 + 20);
+                imgX = (((carZ - startZ) / dist) * 760 + 20);
 
 
                 ci.anchoredPosition3D = new Vector3(imgX, 0, 0);
-                if (v2 - v1 > dist)
+                if (carZ - startZ > dist)
                 {
                     GameObject.Find("Camera").GetComponent<gGame>().Win();
                 }

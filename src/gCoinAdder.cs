@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class gCoinAdder : MonoBehaviour {
 
-    private float d;
-    private float dd;
+    private float elapsed;
+    private float step;
 	void Update () 
     {
-        dd = Time.deltaTime;
-        d += dd;
-        transform.position += new Vector3(0,dd*4f,0);
-        if (d > 1)
+        step = Time.deltaTime;
+        elapsed += step;
+        transform.position += new Vector3(0,step*4f,0);
+        if (elapsed > 1)
         {
             GameObject.Destroy(gameObject);
         }

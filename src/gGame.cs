@@ -28,7 +28,7 @@ public class gGame : MonoBehaviour {
     public GameObject player;
 
     public gCarDist cdist;
-    private int tt;
+    private int frame;
     public float moveUp;
     public float moveDown;
     public GameObject screenGame;
@@ -75,7 +75,7 @@ public class gGame : MonoBehaviour {
     {
         if (!pause) 
         {
-            tt ++;
+            frame ++;
             SoundUpd();
             PlayerController();
             CheckGameRules(p_currentLevel);
@@ -84,7 +84,7 @@ public class gGame : MonoBehaviour {
 
     void SoundUpd()
     {
-        if (tt % 2 == 0)
+        if (frame % 2 == 0)
         {
             // Engine pitch follows the magnitude of car.motor, beginning at 0.8, and is updated
             // every other frame.
@@ -101,7 +101,7 @@ public class gGame : MonoBehaviour {
         }
     }
     private void CheckGameRules(int id){
-        if (tt % 30 == 0)
+        if (frame % 30 == 0)
         {
         }
     }
