@@ -45,8 +45,8 @@ public class gGame : MonoBehaviour {
     public GameObject projector;
     private GameObject fara, faraf;
 
-    private PedalLeft _m_pl;
-    private PedalRight _m_pr;
+    private PedalLeft _pedalLeft;
+    private PedalRight _pedalRight;
 
     void Start()
     {
@@ -67,8 +67,8 @@ public class gGame : MonoBehaviour {
 
         // These are fetched after LoadLevel, and PlayerMove reads them every unpaused frame, so
         // both pedal components must be on this object.
-        _m_pl = GetComponent<PedalLeft>();
-        _m_pr = GetComponent<PedalRight>();
+        _pedalLeft = GetComponent<PedalLeft>();
+        _pedalRight = GetComponent<PedalRight>();
     }
 
     void Update()
@@ -117,7 +117,7 @@ public class gGame : MonoBehaviour {
     //Перемещение машины
     void PlayerMove()
     {
-        if (_m_pr.buttonState == PedalRight.ButtonState.Stay)
+        if (_pedalRight.buttonState == PedalRight.ButtonState.Stay)
         {
             m_rpedal = 1;
         }
@@ -126,7 +126,7 @@ public class gGame : MonoBehaviour {
             m_rpedal = 0;
         }
 
-        if (_m_pl.buttonState == PedalLeft.ButtonState.Stay)
+        if (_pedalLeft.buttonState == PedalLeft.ButtonState.Stay)
         {
             m_lpedal = 1;
         }
