@@ -178,7 +178,7 @@ public class Control : MonoBehaviour
 	
 	public bool hasTouches
 	{
-		get { return touchCount > 0 ? true : false; }
+		get { return touchCount > 0; }
 	}
 	
 	protected Touch GetTouch(int i)

@@ -15,7 +15,7 @@ public class PedalLeft : Control
 	public bool enableMultiTouch;
 	public bool show = true;
 
-	//Start Methos
+	//Start Method
 	protected override void Start()
 	{
 		base.Start();

@@ -14,7 +14,7 @@ public class PedalRight : Control
 	public ButtonState buttonState;
 	public bool enableMultiTouch;
 	public bool show = true;
-	//Start Methos
+	//Start Method
 	protected override void Start()
 	{
 		base.Start();

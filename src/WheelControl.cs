@@ -75,9 +75,6 @@ public class WheelControl : Control {
 
 	private void UpdateWheel(Vector2 position, Vector2 delta) {
 
-		delta.x *= 1;
-		delta.y *= 1;
-
 		// Sign depends on the quadrant, so a drag around the centre turns the wheel the same way
 		// on every side: horizontal motion below the centre and vertical motion on the left are
 		// reversed.
