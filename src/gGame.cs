@@ -274,13 +274,8 @@ public class gGame : MonoBehaviour {
     }
 
     void SetLevelStar(int stars){
-        int result = 0;
-        string key = "lvl" + p_currentLevel.ToString ();
-        if (PlayerPrefs.HasKey (key)) {
-            result = PlayerPrefs.GetInt (key);
-        }
-        if (result < stars) {
-            PlayerPrefs.SetInt (key, stars);
+        if (GetLevelStar () < stars) {
+            PlayerPrefs.SetInt ("lvl" + p_currentLevel.ToString (), stars);
         }
     }
 
